@@ -1,0 +1,17 @@
+using UnityEngine;
+using DG.Tweening;
+
+namespace WelbeVel.MoreGames
+{
+    public class TweenRotate : MonoBehaviour 
+	{
+        public float Speed;
+		public TweenRotationDirection direction;
+		
+		void OnEnable () 
+		{	
+			var tween = (transform as RectTransform).DORotate(new Vector3(0, 0, (int)direction == 0 ? -360 : 360),Speed, RotateMode.FastBeyond360);
+			tween.SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental).SetUpdate(true);
+		}
+	}
+}
