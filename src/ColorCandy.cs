@@ -13,7 +13,7 @@ public abstract class ColorCandy : BaseColorCandy{
     CheckBurnPrivateWithColor(Color, forced);
   }
 
-  protected sealed override bool ActivateOnSwapPrivate(CandyObject b) {
+  protected override bool ActivateOnSwapPrivate(CandyObject b) {
     return false;
   }
 

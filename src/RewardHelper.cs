@@ -1,0 +1,7 @@
+public static class RewardHelper {
+  public static void Process(RewardType type, TransactionType transaction) {
+    if (type == RewardType.GOLD) {
+      GlobalLogic.gold++;
+    }
+  }
+}

@@ -1,0 +1,3 @@
+public static class The {
+  public static GameLogic gameLogic;
+}

@@ -1,0 +1,4 @@
+namespace WelbeVel.MoreGames
+{
+	public enum TweenRotationDirection { Clockwise, CounterClockwise }
+}
