@@ -112,6 +112,6 @@ public abstract class CandyObject : MonoBehaviour {
   protected void Unlock() { The.gameLogic.Unlock(); }
   protected void LockThis() { Lock(); }
   protected void UnlockThis() { Unlock(); }
-  protected void BlockInput() { The.gameLogic.BlockInput(); }
-  protected void UnblockInput() { The.gameLogic.UnblockInput(); }
+  protected void BlockInput() { The.gameLogic.BlockInput(this); }
+  protected void UnblockInput() { The.gameLogic.UnblockInput(this); }
 }

@@ -10,7 +10,8 @@ public class GameLogic : MonoBehaviour {
   public bool anyChocolateKilled;
   Cell[][] cells;
   System.Random random;
-  int lastComboId, locks, inputBlocks;
+  int lastComboId, locks;
+  readonly HashSet<CandyObject> inputBlockers = new HashSet<CandyObject>();
   bool turnPlayed;
 
   // A level: one board row a line, cells split by spaces; "#" in front: caged, "~" in front: water, "_" at the end: collector.
@@ -43,8 +44,8 @@ public class GameLogic : MonoBehaviour {
   public void Lock() { locks++; }
   public void Unlock() { locks--; }
   public bool IsReady() { return locks == 0; }
-  public void BlockInput() { inputBlocks++; }
-  public void UnblockInput() { inputBlocks--; }
+  public void BlockInput(CandyObject candy) { inputBlockers.Add(candy); }
+  public void UnblockInput(CandyObject candy) { inputBlockers.Remove(candy); }
 
   public void AddScoreNoMult(int score, GameObject source, ColorKind color, bool noMultiplier = false) {
     this.score += score;
@@ -52,7 +53,7 @@ public class GameLogic : MonoBehaviour {
 
   // The player's move: a combo when either candy combos with the other, else a swap that must make a line.
   public bool Swap(Cell a, Cell b) {
-    if (a == null || b == null || Math.Abs(a.column - b.column) + Math.Abs(a.row - b.row) != 1 || !IsReady() || inputBlocks > 0) {
+    if (a == null || b == null || Math.Abs(a.column - b.column) + Math.Abs(a.row - b.row) != 1 || !IsReady() || inputBlockers.Count > 0) {
       return false;
     }
     var x = a.candy;
@@ -81,7 +82,7 @@ public class GameLogic : MonoBehaviour {
 
   // The end of a turn: chocolate spreads unless one died, and water flows one cell further.
   void Update() {
-    if (!turnPlayed || !IsReady() || inputBlocks > 0) {
+    if (!turnPlayed || !IsReady() || inputBlockers.Count > 0) {
       return;
     }
     turnPlayed = false;
