@@ -1,5 +1,4 @@
-// The host's part, as a Unity scene and its player: builds the scene, starts the game from a level file and plays
-// the moves given, or presses the More Games button and runs its spinner.
+// The host's part: builds the scene as Unity would, starts the game from a level file and plays the moves given.
 using System;
 using System.IO;
 using System.Linq;

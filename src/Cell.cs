@@ -54,9 +54,6 @@ public class Cell {
       case ItemKind.Creme: go.AddComponent<CremeCandy>().ManualStart(this, kind); break;
       case ItemKind.Creme2: go.AddComponent<Creme2Candy>().ManualStart(this, kind, ItemKind.Creme); break;
     }
-    if (position != null) {
-      candy.transform.localPosition = position.Value;
-    }
     return candy;
   }
 }

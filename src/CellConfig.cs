@@ -6,7 +6,7 @@ public class CellConfig {
   public SpellKind booster;
   public int count;
 
-  // A level's word for one cell without its marks: ".", a kind, a kind and a colour 1-6 ("Normal3"), or "BonusBooster:Spell:count".
+  // ".", a kind, a kind and a colour 1-6 ("Normal3"), or "BonusBooster:Spell:count".
   public static CellConfig Parse(string word) {
     if (word == ".") {
       return null;

@@ -14,7 +14,7 @@ public class GameLogic : MonoBehaviour {
   readonly HashSet<CandyObject> inputBlockers = new HashSet<CandyObject>();
   bool turnPlayed;
 
-  // A level: one board row a line, cells split by spaces; "#" in front: caged, "~" in front: water, "_" at the end: collector.
+  // One board row a line; a cell: "#" caged, "~" water, the candy (see CellConfig), "_" collector.
   public void ManualStart(string[] level, int seed) {
     The.gameLogic = this;
     random = new System.Random(seed);

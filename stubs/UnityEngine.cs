@@ -81,7 +81,6 @@ namespace UnityEngine {
     internal static readonly List<MonoBehaviour> live = new List<MonoBehaviour>();
     readonly Dictionary<IEnumerator, float> routines = new Dictionary<IEnumerator, float>();
 
-    // Unity's messages: the most derived method of that name, whatever its access.
     internal void Send(params string[] messages) {
       foreach (var message in messages) {
         var t = GetType();

@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.Events;
+using WelbeVel.MoreGames;
+using Xunit;
+
+public class MoreGamesTests {
+  [Fact]
+  public void PointerEventsReachTheirListenersAndAMissingOneIsSkipped() {
+    var button = new GameObject("button").AddComponent<OnPointerUpDown>();
+    var heard = "";
+    button.PointerUpEvent = new UnityEvent();
+    button.PointerUpEvent.AddListener(() => heard += "up");
+    button.OnPointerDown(null);
+    button.OnPointerUp(null);
+    Assert.Equal("up", heard);
+  }
+
+  [Fact]
+  public void SpinnerKeepsTurningItsWayAtItsSpeed() {
+    Assert.Equal(-450, Program.MoreGames(0.8f, TweenRotationDirection.Clockwise).eulerAngles.z, 0);
+    Assert.Equal(90, Program.MoreGames(4, TweenRotationDirection.CounterClockwise).eulerAngles.z, 0);
+  }
+}
