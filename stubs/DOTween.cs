@@ -16,6 +16,7 @@ namespace DG.Tweening {
     public Tweener SetEase(Ease ease) { return this; }
     public Tweener SetLoops(int loops, LoopType loopType) { this.loops = loops; return this; }
     public Tweener SetUpdate(bool isIndependentUpdate) { return this; }
+    public void Kill() { Destroy(this); }
 
     void Update() {
       var step = loops < 0 ? Time.deltaTime : System.Math.Min(Time.deltaTime, duration * loops - elapsed);

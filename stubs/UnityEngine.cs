@@ -48,9 +48,9 @@ namespace UnityEngine {
     public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault() ?? transform as T; }
 
     public void SetActive(bool value) {
-      var enabling = value && !activeSelf;
+      var changing = value != activeSelf;
       activeSelf = value;
-      if (enabling) components.OfType<MonoBehaviour>().ToList().ForEach(b => b.Send("OnEnable"));
+      if (changing) components.OfType<MonoBehaviour>().ToList().ForEach(b => b.Send(value ? "OnEnable" : "OnDisable"));
     }
   }
 

@@ -7,11 +7,17 @@ namespace WelbeVel.MoreGames
 	{
         public float Speed;
 		public TweenRotationDirection direction;
+		Tweener tween;
 		
 		void OnEnable () 
 		{	
-			var tween = (transform as RectTransform).DORotate(new Vector3(0, 0, (int)direction == 0 ? -360 : 360),Speed, RotateMode.FastBeyond360);
+			tween = (transform as RectTransform).DORotate(new Vector3(0, 0, (int)direction == 0 ? -360 : 360),Speed, RotateMode.FastBeyond360);
 			tween.SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental).SetUpdate(true);
+		}
+
+		void OnDisable ()
+		{
+			tween.Kill();
 		}
 	}
 }
