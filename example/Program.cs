@@ -76,7 +76,7 @@ public static class Program {
     events.PointerDownEvent.AddListener(() => Console.WriteLine("pointer down"));
     events.PointerUpEvent = new UnityEvent();
     events.PointerUpEvent.AddListener(() => Console.WriteLine("pointer up"));
-    var spinner = new GameObject("spinner", typeof(RectTransform));
+    var spinner = new GameObject("spinner");
     spinner.SetActive(false);
     var rotate = spinner.AddComponent<TweenRotate>();
     rotate.Speed = speed;

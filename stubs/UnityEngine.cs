@@ -29,9 +29,9 @@ namespace UnityEngine {
     public readonly Transform transform;
     internal bool activeSelf = true;
 
-    public GameObject(string name, params Type[] components) {
+    public GameObject(string name) {
       this.name = name;
-      transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
+      transform = new Transform();
       transform.gameObject = this;
     }
 
@@ -74,8 +74,6 @@ namespace UnityEngine {
 
     public Transform Find(string childName) { return children.FirstOrDefault(c => c.gameObject.name == childName); }
   }
-
-  public class RectTransform : Transform { }
 
   public class MonoBehaviour : Component {
     internal static readonly List<MonoBehaviour> live = new List<MonoBehaviour>();

@@ -11,7 +11,7 @@ namespace WelbeVel.MoreGames
 		
 		void OnEnable () 
 		{	
-			tween = (transform as RectTransform).DORotate(new Vector3(0, 0, (int)direction == 0 ? -360 : 360),Speed, RotateMode.FastBeyond360);
+			tween = transform.DORotate(new Vector3(0, 0, direction == TweenRotationDirection.Clockwise ? -360 : 360),Speed, RotateMode.FastBeyond360);
 			tween.SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental).SetUpdate(true);
 		}
 
