@@ -39,7 +39,7 @@ public class Chocolate : Obstacle{
       return;
     }
 
-    var victimList_normal = new List<VictimInfo>();
+    var normalVictimList = new List<VictimInfo>();
     foreach (var victimInfo in victimList) {
       victims = new List<CandyObject>();
       foreach (var victim in victimInfo.Victims) {
@@ -48,21 +48,21 @@ public class Chocolate : Obstacle{
         }
       }
       if (victims.Count > 0) {
-        victimList_normal.Add(new VictimInfo {Chocolate = victimInfo.Chocolate, Victims = victims});  
+        normalVictimList.Add(new VictimInfo {Chocolate = victimInfo.Chocolate, Victims = victims});  
       }
     }
 
-    if (victimList_normal.Count > 0) {
-      victimList = victimList_normal;
+    if (normalVictimList.Count > 0) {
+      victimList = normalVictimList;
     }
     
     var victimIndex = The.gameLogic.RandomRange(0, victimList.Count);
-    var victimInfo_ = victimList[victimIndex];
+    var chosenInfo = victimList[victimIndex];
         
-    var chocolate_ = victimInfo_.Chocolate;
-    victimIndex = The.gameLogic.RandomRange(0, victimInfo_.Victims.Count);
-    var candyObject = victimInfo_.Victims[victimIndex];
-    chocolate_.Eat(candyObject);
+    var chosenChocolate = chosenInfo.Chocolate;
+    victimIndex = The.gameLogic.RandomRange(0, chosenInfo.Victims.Count);
+    var candyObject = chosenInfo.Victims[victimIndex];
+    chosenChocolate.Eat(candyObject);
   }
 
   class VictimInfo {
