@@ -9,20 +9,20 @@ public class CandyPhysics : MonoBehaviour {
   public Transform candy;
 
   public void ApplayForce(CandyObject source, int comboId) {
-    var pl = GetComponent<CandyObject>();
+    var candyObject = GetComponent<CandyObject>();
 
-    if (!pl) {
+    if (!candyObject) {
       return;
     }
 
     if (!source) {
-      pl.BurnCoroutine(false, true, comboId);
+      candyObject.BurnCoroutine(false, true, comboId);
       return;
     }
 
-    var direction = new Vector3((-source.Cell.column + pl.Cell.column), (source.Cell.row - pl.Cell.row)) * distance;
+    var direction = new Vector3((-source.Cell.column + candyObject.Cell.column), (source.Cell.row - candyObject.Cell.row)) * distance;
 
-    StartCoroutine(Blow(direction, pl, comboId));
+    StartCoroutine(Blow(direction, candyObject, comboId));
   }
 
   IEnumerator Blow(Vector3 dir, CandyObject c, int comboId) {   

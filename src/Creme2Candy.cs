@@ -4,9 +4,9 @@ internal class Creme2Candy : AbstractCremeCandy {
 
   ItemKind transformToKind;
 
-  public void ManualStart(Cell cell, ItemKind kind1, ItemKind transformToKind1) {
-    transformToKind = transformToKind1;
-    ManualStart(cell, kind1);
+  public void ManualStart(Cell cell, ItemKind kind, ItemKind transformToKind) {
+    this.transformToKind = transformToKind;
+    ManualStart(cell, kind);
   }
 
   protected override void OnKill(int? comboId = null) {

@@ -57,18 +57,18 @@ public class FantikCandy : BombAbstractCandy{
   }
 
   protected override bool ActivateOnSwapPrivate(CandyObject b) {
-    var tmpcomboId = The.gameLogic.GenerateComboId();
+    var comboId = The.gameLogic.GenerateComboId();
   
     var c = b as FantikCandy;
     if (c != null) {
-        BigBurn (tmpcomboId);
-        c.BigBurn (tmpcomboId);
+        BigBurn (comboId);
+        c.BigBurn (comboId);
         return true;
     }
 
     var lineCandy = b as LineCandy;
     if (lineCandy != null) {
-    lineCandy.StartBurnFantik(this, Cell, tmpcomboId);
+    lineCandy.StartBurnFantik(this, Cell, comboId);
       return true;
     }
 
@@ -147,20 +147,20 @@ public class FantikCandy : BombAbstractCandy{
           continue;
         }
 
-        var cell1 = The.gameLogic.GetCell(cell.column + dx, cell.row + dy);
-        if (cell1 == null) {
+        var target = The.gameLogic.GetCell(cell.column + dx, cell.row + dy);
+        if (target == null) {
           continue;
         }
 
-        if (cell1.candy != null && cell1.CanBurnCandy()) {
-          var cand = cell1.candy.gameObject.GetComponent<CandyPhysics> ();
-          if (cand) {
-            cand.ApplayForce (this, comboId);
+        if (target.candy != null && target.CanBurnCandy()) {
+          var physics = target.candy.gameObject.GetComponent<CandyPhysics> ();
+          if (physics) {
+            physics.ApplayForce (this, comboId);
           } else {
-            cell1.candy.BurnCoroutine (false, true, comboId);
+            target.candy.BurnCoroutine (false, true, comboId);
           }
         } else {
-            cell1.ClearContent(comboId);
+            target.ClearContent(comboId);
         }
       }
     }
